@@ -26,9 +26,7 @@ public class Enemy : MonoBehaviour
     {
         
 
-        // Subtracted twice, so each hit costs double the given damage: 40 takes 80.
         currenthealth -= hasar;
-       currenthealth -= hasar;
         
         animator.SetTrigger("VampirHasarAlma");
 
