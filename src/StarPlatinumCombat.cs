@@ -66,7 +66,6 @@ public float beklemeSüresi3 = 4f;
     {
         //animasyonu oynat
         animator.SetTrigger("SingleOra");
-        //vurulan nesnelere hasar verir
         Collider2D[] hitenemies = Physics2D.OverlapCircleAll(saldırıNoktası.position,saldırıMenzili,düşmanLayers);
         //vurulan nesnelere hasar verir
         foreach(Collider2D düşman in hitenemies)
