@@ -1,14 +1,14 @@
-// One test for each job of the game, played through the scene that the example builds, with the
-// example's own command lines; the console lines and the scripts' fields say what came back.
+// One test for each thing the player does, played through the scene that the example builds,
+// with the example's own command lines; the console lines and the scripts' fields say what came back.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
-    public JobTests() => Program.Build();
+    public GameTests() => Program.Build();
 
     static string Output(Action run)
     {
